@@ -80,7 +80,7 @@ namespace EVNOTRO
             int num = JalvonoDevice.MA_AutoChannel(ref _GEN_PARAM);
             if (num==1)
             {
-                MessageBoxOK.Show("Attention", "No device connection!");
+                MsgBox.Show("No device connection!", "Attention");
                 Application.Current.Shutdown();
             }
 
@@ -764,14 +764,14 @@ namespace EVNOTRO
                 {
                     if (data < 0 || data > 360)
                     {
-                        MessageBoxOK.Show("Attention", "The input range is not correct");
+                        MsgBox.Show("The input range is not correct", "Attention");
                         onOff = true;
                         return;
                     }
                 }
                 else
                 {
-                    MessageBoxOK.Show("Attention", "Please verify that you have entered the zero(deg) correctly");
+                    MsgBox.Show("Please verify that you have entered the zero(deg) correctly", "Attention");
                     onOff = true;
                     return;
                 }
@@ -1062,14 +1062,14 @@ namespace EVNOTRO
                 {
                     if (data < 0 || data > 255)
                     {
-                        MessageBoxOK.Show("Attention", "The input range is not correct");
+                        MsgBox.Show("The input range is not correct", "Attention");
                         onOff = true;
                         return;
                     }
                 }
                 else
                 {
-                    MessageBoxOK.Show("Attention", "Please verify that you have entered the BCT correctly");
+                    MsgBox.Show("Please verify that you have entered the BCT correctly", "Attention");
                     onOff = true;
                     return;
                 }

@@ -55,7 +55,7 @@ namespace EVNOTRO
             int State = SensimaDevice.MA_AutoChannel(ref _GEN_PARAM);
             if (State == 1)
             {
-                EVNOTRO.MessageBoxOK.Show("Attention", "No device connection!");
+                EVNOTRO.MsgBox.Show("No device connection!", "Attention");
                 System.Windows.Application.Current.Shutdown();
             }
             // MA_Open fills ftHandle by ref. Every later register and data call uses the handle it
@@ -880,14 +880,14 @@ namespace EVNOTRO
                     {
                         // Every early return restores onOff first, or the monitor thread would
                         // stay paused.
-                        EVNOTRO.MessageBoxOK.Show("Attention", "The input range is not correct");
+                        EVNOTRO.MsgBox.Show("The input range is not correct", "Attention");
                         onOff = true;
                         return;
                     }
                 }
                 else
                 {
-                    EVNOTRO.MessageBoxOK.Show("Attention", "Please verify that you have entered the zero(deg) correctly");
+                    EVNOTRO.MsgBox.Show("Please verify that you have entered the zero(deg) correctly", "Attention");
                     onOff = true;
                     return;
                 }
@@ -1267,14 +1267,14 @@ namespace EVNOTRO
                     // overflowing.
                     if (temp < 0 || temp > 255)
                     {
-                        EVNOTRO.MessageBoxOK.Show("Attention", "The input range is not correct");
+                        EVNOTRO.MsgBox.Show("The input range is not correct", "Attention");
                         onOff = true;
                         return;
                     }
                 }
                 else
                 {
-                    EVNOTRO.MessageBoxOK.Show("Attention", "Please verify that you have entered the BCT correctly");
+                    EVNOTRO.MsgBox.Show("Please verify that you have entered the BCT correctly", "Attention");
                     onOff = true;
                     return;
                 }

@@ -51,7 +51,7 @@ namespace EVNOTRO
             int i = JalvonoDevice.MA_AutoChannel(ref _GEN_PARAM);
             if (i == 1)
             {
-                MessageBoxOK.Show("Attention", "No device connection!");
+                MsgBox.Show("No device connection!", "Attention");
                 Application.Current.Shutdown();
             }
             JalvonoDevice.MA_Open(ref ftHandle, _GEN_PARAM, ref _ChannelConfig);
@@ -330,14 +330,14 @@ namespace EVNOTRO
                     // 0 and 360 are both accepted.
                     if ((iZero < 0.0) || (iZero > 360.0))
                     {
-                        MessageBoxOK.Show("Attention", "The input range is not correct");
+                        MsgBox.Show("The input range is not correct", "Attention");
                         onOff = true;
                         return;
                     }
                 }
                 else
                 {
-                    MessageBoxOK.Show("Attention", "Please verify that you have entered the zero(deg) correctly");
+                    MsgBox.Show("Please verify that you have entered the zero(deg) correctly", "Attention");
                     onOff = true;
                     return;
                 }
@@ -431,21 +431,6 @@ namespace EVNOTRO
                 ZeroTextBox.Dispatcher.BeginInvoke(new Action(() => { ZeroTextBox.Text = Math.Round(Zero, 3).ToString(); }));
                 onOff = true;
             }
-        }
-    }
-    class ValueClass
-    {
-        public class RegList
-        {
-            public List<RegisterList> regList = new List<RegisterList>()
-                                               { new RegisterList(){CommandCode=0x01, CommandName="operation", RegisterValue=0x00,ByteCount=0x01,strWRProperties="WR"},
-                                                new RegisterList(){CommandCode=0x02, CommandName="frequency_ref", RegisterValue=0x00,ByteCount=0x01,strWRProperties="WR"},
-                                                new RegisterList(){CommandCode=0x03, CommandName="Change_rate", RegisterValue=0x00,ByteCount=0x01,strWRProperties="WR"},
-                                                new RegisterList(){CommandCode=0x04, CommandName="Time_base", RegisterValue=0x00,ByteCount=0x04,strWRProperties="WR"},
-                                                new RegisterList(){CommandCode=0x05, CommandName="vref", RegisterValue=0x00,ByteCount=0x04,strWRProperties="WR"},
-                                                new RegisterList(){CommandCode=0x06, CommandName="vmds", RegisterValue=0x00,ByteCount=0x04,strWRProperties="WR"},
-                                                new RegisterList(){CommandCode=0x07, CommandName="status", RegisterValue=0x00,ByteCount=0x01,strWRProperties="WR"},
-                                                new RegisterList() { CommandCode = 0x08, CommandName = "frequency", RegisterValue = 0x00, ByteCount = 0x02, strWRProperties = "WR" }};
         }
     }
 }
