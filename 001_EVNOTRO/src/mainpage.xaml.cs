@@ -62,7 +62,8 @@ namespace EVNOTRO
         RegList _RegList = new RegList();
         bool _contentLoaded;
         bool IsRuning = true;
-        private bool onOff = true;
+        private volatile bool onOff = true;
+        private readonly object deviceLock = new object();
         public MainPage()
         {
             this.InitializeComponent();
@@ -82,6 +83,7 @@ namespace EVNOTRO
             {
                 MsgBox.Show("No device connection!", "Attention");
                 Application.Current.Shutdown();
+                return;
             }
 
             JalvonoDevice.MA_Open(ref ftHandle, _GEN_PARAM, ref _ChannelConfig);
@@ -515,7 +517,12 @@ namespace EVNOTRO
                 {
                     try
                     {
-                        JalvonoDevice.MA_ReadData(ftHandle, temp, 603);
+                        //处理函数在锁内清除onOff，读取期间不会同时访问设备
+                        lock (deviceLock)
+                        {
+                            if (!onOff) continue;
+                            JalvonoDevice.MA_ReadData(ftHandle, temp, 603);
+                        }
                         int j = 0;
                         for (int m = 3; m < 3 + 600; m++)
                         {
@@ -541,7 +548,7 @@ namespace EVNOTRO
                         std = Math.Sqrt(std / 200);
 
                         double angle =Math.Round(avgValue / Math.Pow(2, 16) * 360, 2);
-                        double resolution = Math.Round(16-Math.Log(6 * std, 2),1);
+                        double resolution = Math.Round(16-Math.Log(Math.Max(6 * std, 1), 2),1);
                         mstate.Freq = angle;
                         mstate.FreqName = "";
 
@@ -605,7 +612,7 @@ namespace EVNOTRO
 
         private void changeState(Button button, int iState, int iAdd)
         {
-            onOff = false;
+            lock (deviceLock) { onOff = false; }
             //读取当前寄存器值
             byte R03 = 0;
             JalvonoDevice.MA_ReadReg(ftHandle, iAdd, ref R03);
@@ -756,7 +763,7 @@ namespace EVNOTRO
         {
             if (e.Key == Key.Return)
             {
-                onOff = false;
+                lock (deviceLock) { onOff = false; }
                 //写入0x04、0x05寄存器值。先从输入框读取Zero值，并转化为实际的int数值，然后再写入到寄存器中。
                 double data = 0;
                 bool num = double.TryParse(ZeroTextBox.Text, out data);
@@ -1054,7 +1061,7 @@ namespace EVNOTRO
         {
             if (e.Key == Key.Return)
             {
-                onOff = false;
+                lock (deviceLock) { onOff = false; }
                 //写入0x03寄存器值。先从输入框读取BCT值，并转化为数值实际的int数值，然后再写入到寄存器中。
                 int data = 0;
                 bool num = int.TryParse(BCTTextBox.Text, out data);

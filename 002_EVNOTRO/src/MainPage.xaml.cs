@@ -26,7 +26,8 @@ namespace EVNOTRO
         MonitorState mstate = new MonitorState();
         ValueClass.RegList _RegList = new ValueClass.RegList();
         Boolean IsRuning = true;
-        Boolean onOff = true;
+        volatile Boolean onOff = true;
+        readonly Object deviceLock = new Object();
         /// <summary>
         /// This buffer must hold at least the 603 bytes requested per read. The parser touches
         /// indices up to 601.
@@ -57,6 +58,7 @@ namespace EVNOTRO
             {
                 EVNOTRO.MsgBox.Show("No device connection!", "Attention");
                 System.Windows.Application.Current.Shutdown();
+                return;
             }
             // MA_Open fills ftHandle by ref. Every later register and data call uses the handle it
             // returns.
@@ -560,10 +562,10 @@ namespace EVNOTRO
                 Byte _Zero = 0;
                 SensimaDevice.MA_ReadReg(ftHandle, 0x04, ref _Zero);
                 Thread.Sleep(30);
-                // The zero register byte is shown as degrees by scaling 0..255 onto 0..360. For
-                // example, 128 shows as 180.706.
+                // The zero register byte is shown as degrees in steps of 360/256. For example, 128
+                // shows as 180.
                 double _iZero = Convert.ToDouble(_Zero);
-                _iZero = _iZero * 360 / 255;
+                _iZero = _iZero * 360 / 256;
                 ZeroTextBox.Dispatcher.BeginInvoke(
            new Action(delegate()
            {
@@ -601,9 +603,10 @@ namespace EVNOTRO
             // reading.
             while (IsRuning)
             {
-                // onOff is cleared by every handler that reads or writes registers. While it is
-                // false, no data reads are issued, so register traffic and streaming reads do not
-                // overlap on the same handle.
+                // onOff is cleared, under deviceLock, by every handler that reads or writes
+                // registers. The read below holds the same lock, so the handler waits for a read in
+                // progress and no new one starts while the flag is false: register traffic and
+                // streaming reads do not overlap on the same handle.
                 if (onOff == true)
                 {
                     // Any exception from the read or the math drops this frame silently and the
@@ -612,7 +615,11 @@ namespace EVNOTRO
                     {
                         // One call fills 603 bytes of the 606-byte buffer. That is 3 leading bytes
                         // plus 200 records of 3 bytes.
-                        SensimaDevice.MA_ReadData(ftHandle, temp, 603);
+                        lock (deviceLock)
+                        {
+                            if (onOff == false) continue;
+                            SensimaDevice.MA_ReadData(ftHandle, temp, 603);
+                        }
                         int i = 0;
                         // The frame is walked in 3-byte records starting at byte 3, so bytes 0..2
                         // are skipped. The index j runs 3, 6, ..., 600, which yields exactly 200
@@ -648,9 +655,9 @@ namespace EVNOTRO
                         double _angle = Math.Round(_temp / (Math.Pow(2, 16)) * 360, 2);
                         // The resolution estimate in bits is 16 - log2(6 * sigma), using the
                         // sample spread in raw 16-bit counts. For example, sigma = 1 gives 16 -
-                        // 2.585 = 13.4, and sigma = 4 gives 16 - 4.585 = 11.4. When sigma is 0,
-                        // log2 returns negative infinity, so the box shows positive infinity.
-                        double _Resolution = Math.Round(16 - Math.Log(6 * _resolution, 2), 1);
+                        // 2.585 = 13.4, and sigma = 4 gives 16 - 4.585 = 11.4. A spread of 6 *
+                        // sigma under one count, as when all samples are equal, gives the full 16.
+                        double _Resolution = Math.Round(16 - Math.Log(Math.Max(6 * _resolution, 1), 2), 1);
                         // Freq feeds the gauge through the DataContext set at load. It is assigned
                         // here on the worker thread, not through the dispatcher.
                         mstate.Freq =_angle;
@@ -725,7 +732,7 @@ namespace EVNOTRO
 
             // This stops the monitor thread's data reads until the end of this method. Every path
             // through it must reach the final onOff = true, or live updates stay frozen.
-            onOff = false;
+            lock (deviceLock) { onOff = false; }
             Byte temp= 0;
             SensimaDevice.MA_ReadReg(ftHandle,(Byte)iAdd,ref temp);
             Thread.Sleep(30);
@@ -773,7 +780,7 @@ namespace EVNOTRO
             SensimaDevice.MA_ReadReg(ftHandle, 0x05, ref temp3);
             Thread.Sleep(30);
             double _iZero = Convert.ToDouble(_Zero);
-            _iZero = _iZero * 360 / 255;
+            _iZero = _iZero * 360 / 256;
             ZeroTextBox.Text = Math.Round(_iZero, 3).ToString();
             Byte _BCT = 0;
             SensimaDevice.MA_ReadReg(ftHandle, 0x03, ref _BCT);
@@ -869,13 +876,13 @@ namespace EVNOTRO
             // Only the Return key commits the value. Other keys just edit the text.
             if (e.Key == System.Windows.Input.Key.Return)
             {
-                onOff = false;
+                lock (deviceLock) { onOff = false; }
                 double temp = 0;
                 bool _temp = double.TryParse(ZeroTextBox.Text,out temp);
                 if(_temp)
                 {
-                    // Both 0 and 360 are accepted. Since 360 maps to a register value of 255, the
-                    // whole byte range can be reached.
+                    // Both 0 and 360 are accepted. 360 is a whole turn, so it writes the same
+                    // register value as 0.
                     if(temp<0 || temp>360)
                     {
                         // Every early return restores onOff first, or the monitor thread would
@@ -897,14 +904,12 @@ namespace EVNOTRO
                 // 64 steps, so 64 * 1.40625 = 90.0. An input of 1.0 gives 0.711, which rounds to 1
                 // step, so 1.40625.
                 double doubleTemp = (Math.Round((temp / 1.40625), 0)) * 1.40625;  //Zero is calculated by this formulas
-               // The snapped angle is scaled onto a 12-bit range of 0..4095. For example, 90 gives
-               // 90/360*4095 = 1023.75, which rounds to 1024. 45 gives 511.875, which rounds to
-               // 512. 360 gives 4095.
-               int newZero = (int)Math.Round(doubleTemp/360*4095);
+               // The snapped angle is scaled onto 4096 counts a turn, so each step is 16 counts.
+               // For example, 90 gives 90/360*4096 = 1024, 45 gives 512 and 358.59375 gives 4080.
+               int newZero = (int)Math.Round(doubleTemp/360*4096);
                 // Only bits 4..11 of the 12-bit value go into the 8-bit register, and the low
-                // nibble is dropped. For example, 1024 (0x400) becomes 64, 512 becomes 32 and 4095
-                // (0xFFF) becomes 255. Because the input was capped at 360, the result always fits
-                // in one byte.
+                // nibble is dropped. For example, 1024 (0x400) becomes 64, 512 becomes 32 and 4080
+                // (0xFF0) becomes 255. 360 gives 4096, whose bits 4..11 are 0, the same as 0.
                 Byte zeroTemp = (Byte)(((newZero & 0xff0) >> 4) & (0x00ff));
                 SensimaDevice.MA_WriteReg_Restricted(ftHandle, 0x04, zeroTemp, 1);
                 Thread.Sleep(50);
@@ -1238,11 +1243,11 @@ namespace EVNOTRO
                     })
                 );
                 }
-                // The read-back byte is shown on a 0..360 scale by dividing by 255. For example, a
-                // register value of 64 shows as 90.353 and 255 shows as 360. This is the same
+                // The read-back byte is shown in the same steps of 360/256. For example, a
+                // register value of 64 shows as 90 and 255 shows as 358.594. This is the same
                 // scaling used at load and in changeState.
                 double _iZero= Convert.ToDouble(zeroTemp);
-                _iZero = _iZero * 360 / 255;
+                _iZero = _iZero * 360 / 256;
                 ZeroTextBox.Dispatcher.BeginInvoke(
            new Action(delegate()
            {
@@ -1258,7 +1263,7 @@ namespace EVNOTRO
         {
             if (e.Key == System.Windows.Input.Key.Return)
             {
-                onOff = false;
+                lock (deviceLock) { onOff = false; }
                 int temp = 0;
                 bool _temp = int.TryParse(BCTTextBox.Text,out temp);
                 if (_temp)

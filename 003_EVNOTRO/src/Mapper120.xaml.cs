@@ -24,7 +24,8 @@ namespace EVNOTRO
         static int EQUIV_FIFO_DEPTH = 2500;
         static int MAX_FIFO_BYTESIZE = EQUIV_FIFO_DEPTH * 3;
         bool IsRuning = true;
-        bool onOff = true;
+        volatile bool onOff = true;
+        readonly object deviceLock = new object();
         /// <summary>
         /// Holds one 603-byte read, with spare room at the end.
         /// </summary>
@@ -53,6 +54,7 @@ namespace EVNOTRO
             {
                 MsgBox.Show("No device connection!", "Attention");
                 Application.Current.Shutdown();
+                return;
             }
             JalvonoDevice.MA_Open(ref ftHandle, _GEN_PARAM, ref _ChannelConfig);
 
@@ -133,12 +135,12 @@ namespace EVNOTRO
 
             //读取零点角//
             byte zeroAngle = 0x00;
-            // The register byte is scaled so 0..255 maps to 0..360 degrees. For example, 128
-            // becomes 180.706.
+            // The register byte is shown in steps of 360/256 degrees. For example, 128 becomes
+            // 180.
             JalvonoDevice.MA_ReadReg(ftHandle, 0x04, ref zeroAngle);
             Thread.Sleep(30);
             double Zero= (double)zeroAngle;
-            Zero *= 360.0 / 255.0;
+            Zero *= 360.0 / 256.0;
             ZeroTextBox.Dispatcher.BeginInvoke(new Action(() => { ZeroTextBox.Text = Math.Round(Zero, 3).ToString(); }));
 
             // 启动采集线程
@@ -152,15 +154,20 @@ namespace EVNOTRO
         {
             while (IsRuning)
             {
-                // While a register operation on the UI thread holds onOff false, this loop skips
-                // reading, so the two never use the handle at the same time.
+                // A register operation on the UI thread clears onOff under deviceLock, which the read
+                // holds too, and this loop skips reading while it is false, so the two never use the
+                // handle at the same time.
                 if (onOff==true)  //onOff控制函数只执行一次
                 {
                          // Any failure in a pass throws away that batch, and the next pass tries
                          // again.
                          try
                         {
-                            JalvonoDevice.MA_ReadData(ftHandle, temp, 603);  //一次读取603字节,含header及200个角度值
+                            lock (deviceLock)
+                            {
+                                if (onOff == false) continue;
+                                JalvonoDevice.MA_ReadData(ftHandle, temp, 603);  //一次读取603字节,含header及200个角度值
+                            }
 
                             //以下是角度数据处理
                             int m = 0;
@@ -192,10 +199,9 @@ namespace EVNOTRO
                             // 16384 gives 90.00.
                             double angle = Math.Round(aveangle / Math.Pow(2, 16) * 360, 2);
                             // Bits of resolution are 16 minus log2 of six standard deviations. A
-                            // deviation of 1 count gives 16 - 2.585 = 13.4. If all 200 samples are
-                            // equal, the log is negative infinity and the result is positive
-                            // infinity.
-                            double resolution = Math.Round(16 - Math.Log((variance * 6), 2), 1);
+                            // deviation of 1 count gives 16 - 2.585 = 13.4. Six deviations under one
+                            // count, as when all 200 samples are equal, give the full 16.
+                            double resolution = Math.Round(16 - Math.Log(Math.Max(variance * 6, 1), 2), 1);
 
                             //绑定指针面板的数值//
                             mstate.Freq = angle;
@@ -242,7 +248,7 @@ namespace EVNOTRO
         {
             // Pauses sampling for the whole read-modify-write. The flag is set back to true at the
             // end.
-            onOff = false;
+            lock (deviceLock) { onOff = false; }
             byte state = 0x00;
             JalvonoDevice.MA_ReadReg(ftHandle, iAdd, ref state);
             Thread.Sleep(30);
@@ -266,12 +272,12 @@ namespace EVNOTRO
 
             //读取零点角。验证写入零点的前后关系
             byte ZeroAngle = 0x00;
-            // The zero text is refreshed from the same register, using the same 0..255 to 0..360
-            // scaling as at load.
+            // The zero text is refreshed from the same register, using the same 360/256 steps as
+            // at load.
             JalvonoDevice.MA_ReadReg(ftHandle, 0x04, ref ZeroAngle);
             Thread.Sleep(30);
             double Zero = (double)ZeroAngle;
-            Zero *= 360.0 / 255.0;
+            Zero *= 360.0 / 256.0;
             ZeroTextBox.Text = Math.Round(Zero, 3).ToString();
             onOff = true;
         }
@@ -322,7 +328,7 @@ namespace EVNOTRO
             {
                 // Every early return below sets onOff back to true. Without that, sampling would
                 // stay paused.
-                onOff = false;
+                lock (deviceLock) { onOff = false; }
                 double iZero = 0.0;
                 bool isNum = double.TryParse(ZeroTextBox.Text, out iZero);
                 if (isNum == true)
@@ -344,11 +350,11 @@ namespace EVNOTRO
 
                 //写入零点角//
                 double theta = System.Math.Round(iZero / 1.40625d, 0) * 1.40625d;
-                // Scales to 12 bits. For example, 90 gives 1023.75, which rounds to 1024, and 360
-                // gives 4095.
-                Int32 correction = (Int32)Math.Round(theta / 360.0 * 4095.0, 0);
-                // Keeps bits 4..11 as one byte. 1024 (0x400) becomes 0x40 = 64, and 4095 becomes
-                // 255.
+                // Scales to 4096 counts a turn, 16 a step. For example, 90 gives 1024, and 360
+                // gives 4096.
+                Int32 correction = (Int32)Math.Round(theta / 360.0 * 4096.0, 0);
+                // Keeps bits 4..11 as one byte. 1024 (0x400) becomes 0x40 = 64, and 4096 becomes 0,
+                // the same as 0 degrees.
                 byte zero = (byte)((correction & 0x0ff0) >> 4);
                 JalvonoDevice.MA_WriteReg_Restricted(ftHandle, 0x04, zero, 1);
                 Thread.Sleep(50);
@@ -425,9 +431,8 @@ namespace EVNOTRO
 
                 //读取零点角。验证写入零点的前后关系
                 double Zero = buf;
-                // For example, a byte of 64 is shown as 90.353, so the value shown can differ from
-                // a typed 90.
-                Zero *= 360.0 / 255.0;
+                // For example, a byte of 64 is shown as 90, the step a typed 90 was snapped to.
+                Zero *= 360.0 / 256.0;
                 ZeroTextBox.Dispatcher.BeginInvoke(new Action(() => { ZeroTextBox.Text = Math.Round(Zero, 3).ToString(); }));
                 onOff = true;
             }
