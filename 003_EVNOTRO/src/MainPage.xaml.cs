@@ -29,11 +29,11 @@ namespace EVNOTRO
         /// <summary>
         /// Holds one 603-byte read, with spare room at the end.
         /// </summary>
-        byte[] temp = new byte[606];
+        byte[] frame = new byte[606];
         /// <summary>
         /// One slot per decoded sample, overwritten on every pass.
         /// </summary>
-        int[] temp2 = new int[200];
+        int[] samples = new int[200];
         public MainPage()
         {
             InitializeComponent();
@@ -139,7 +139,7 @@ namespace EVNOTRO
             // 180.
             JalvonoDevice.MA_ReadReg(ftHandle, 0x04, ref zeroAngle);
             Thread.Sleep(30);
-            double Zero= (double)zeroAngle;
+            double Zero= zeroAngle;
             Zero *= 360.0 / 256.0;
             ZeroTextBox.Dispatcher.BeginInvoke(new Action(() => { ZeroTextBox.Text = Math.Round(Zero, 3).ToString(); }));
 
@@ -166,34 +166,33 @@ namespace EVNOTRO
                             lock (deviceLock)
                             {
                                 if (onOff == false) continue;
-                                JalvonoDevice.MA_ReadData(ftHandle, temp, 603);  //一次读取603字节,含header及200个角度值
+                                JalvonoDevice.MA_ReadData(ftHandle, frame, 603);  //一次读取603字节,含header及200个角度值
                             }
 
                             //以下是角度数据处理
                             int m = 0;
                             // The step is 3 (n += 2 plus n++). Only the first two bytes of each
                             // 3-byte sample are used, high byte first. The last sample starts at n
-                            // = 600 and reads temp[601].
+                            // = 600 and reads frame[601].
                             for (int n = 3; n < 603; n++)
                             {
-                                temp2[m] = temp[n] * 256 + temp[n + 1];
+                                samples[m] = frame[n] * 256 + frame[n + 1];
                                 n += 2;
                                 m++;
                             }
                             double aveangle = 0.0;
                             for (int a = 0; a < 200; a++)
                             {
-                                aveangle += temp2[a];
+                                aveangle += samples[a];
                             }
                             aveangle = aveangle / 200;
-                            double variance = 0.0;
+                            double std = 0.0;
                             for (int b = 0; b < 200; b++)
                             {
-                                variance += (temp2[b] - aveangle) * (temp2[b] - aveangle);
+                                std += (samples[b] - aveangle) * (samples[b] - aveangle);
                             }
-                            // After the square root this holds the standard deviation in counts,
-                            // not the variance.
-                            variance = Math.Sqrt(variance / 200);
+                            // After the square root this holds the standard deviation in counts.
+                            std = Math.Sqrt(std / 200);
 
                             // A 16-bit full scale maps to 360 degrees. For example, a mean of
                             // 16384 gives 90.00.
@@ -201,7 +200,7 @@ namespace EVNOTRO
                             // Bits of resolution are 16 minus log2 of six standard deviations. A
                             // deviation of 1 count gives 16 - 2.585 = 13.4. Six deviations under one
                             // count, as when all 200 samples are equal, give the full 16.
-                            double resolution = Math.Round(16 - Math.Log(Math.Max(variance * 6, 1), 2), 1);
+                            double resolution = Math.Round(16 - Math.Log(Math.Max(std * 6, 1), 2), 1);
 
                             //绑定指针面板的数值//
                             mstate.Freq = angle;
@@ -239,7 +238,7 @@ namespace EVNOTRO
                     textbox.Text = min.ToString();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 textbox.Text = min.ToString();
             }
@@ -259,7 +258,7 @@ namespace EVNOTRO
             byte state1 = 0x00;
             // Reads the register again, so the lamp shows what the device holds rather than the
             // value that was written.
-            JalvonoDevice.MA_ReadReg(ftHandle, (int)iAdd, ref state1);
+            JalvonoDevice.MA_ReadReg(ftHandle, iAdd, ref state1);
             Thread.Sleep(30);
             if ((state1 & iState) == iState)
             {
@@ -276,7 +275,7 @@ namespace EVNOTRO
             // at load.
             JalvonoDevice.MA_ReadReg(ftHandle, 0x04, ref ZeroAngle);
             Thread.Sleep(30);
-            double Zero = (double)ZeroAngle;
+            double Zero = ZeroAngle;
             Zero *= 360.0 / 256.0;
             ZeroTextBox.Text = Math.Round(Zero, 3).ToString();
             onOff = true;
