@@ -75,8 +75,8 @@ namespace EVNOTRO
         {
             _GEN_PARAM.channel = 1;
             _GEN_PARAM.baudrate = 25000000;
-            _GEN_PARAM.spimode = (uint)0;
-            _GEN_PARAM.muted = (byte)1;
+            _GEN_PARAM.spimode = 0;
+            _GEN_PARAM.muted = 1;
 
             int num = JalvonoDevice.MA_AutoChannel(ref _GEN_PARAM);
             if (num==1)
@@ -493,12 +493,12 @@ namespace EVNOTRO
             {
                 ZeroTextBox.Text = Math.Round(iZero, 3).ToString();
             }));
-            byte temp = 0;
-            JalvonoDevice.MA_ReadReg(ftHandle, 0x03, ref temp);
+            byte bct = 0;
+            JalvonoDevice.MA_ReadReg(ftHandle, 0x03, ref bct);
             Thread.Sleep(30);
             BCTTextBox.Dispatcher.BeginInvoke(new Action(() =>
             {
-                BCTTextBox.Text = temp.ToString();
+                BCTTextBox.Text = bct.ToString();
             }));
 
             MonitorThead = new Thread(new ParameterizedThreadStart(MonitorThread));
@@ -507,8 +507,8 @@ namespace EVNOTRO
             MonitorThead.Start();
         }
 
-        byte[] temp = new byte[606];
-        int[] temp2 = new int[200];
+        byte[] frame = new byte[606];
+        int[] samples = new int[200];
         private void MonitorThread(object data)
         {
             while (IsRuning)
@@ -521,33 +521,31 @@ namespace EVNOTRO
                         lock (deviceLock)
                         {
                             if (!onOff) continue;
-                            JalvonoDevice.MA_ReadData(ftHandle, temp, 603);
+                            JalvonoDevice.MA_ReadData(ftHandle, frame, 603);
                         }
                         int j = 0;
                         for (int m = 3; m < 3 + 600; m++)
                         {
-                            temp2[j] = (temp[m] << 8) + temp[m + 1];
+                            samples[j] = (frame[m] << 8) + frame[m + 1];
                             m = m + 2;
                             j = j + 1;
                         }
-                        double avgValue;
                         double avg = 0;
                         for (int i = 0; i < 200; i++)
                         {
-                            avg = avg + temp2[i];
+                            avg = avg + samples[i];
                         }
                         avg = avg / 200;
-                        avgValue = avg ;
 
 
                         double std = 0;
                         for (int i = 0; i < 200; i++)
                         {
-                            std = std + (temp2[i] - avg) * (temp2[i] - avg);
+                            std = std + (samples[i] - avg) * (samples[i] - avg);
                         }
                         std = Math.Sqrt(std / 200);
 
-                        double angle =Math.Round(avgValue / Math.Pow(2, 16) * 360, 2);
+                        double angle =Math.Round(avg / Math.Pow(2, 16) * 360, 2);
                         double resolution = Math.Round(16-Math.Log(Math.Max(6 * std, 1), 2),1);
                         mstate.Freq = angle;
                         mstate.FreqName = "";
@@ -614,12 +612,12 @@ namespace EVNOTRO
         {
             lock (deviceLock) { onOff = false; }
             //读取当前寄存器值
-            byte R03 = 0;
-            JalvonoDevice.MA_ReadReg(ftHandle, iAdd, ref R03);
+            byte state = 0;
+            JalvonoDevice.MA_ReadReg(ftHandle, iAdd, ref state);
             Thread.Sleep(30);
             //取反设置寄存器对应位
-            R03 = (byte)(R03 ^ iState);
-            JalvonoDevice.MA_WriteReg_Restricted(ftHandle, iAdd, R03, 1);
+            state = (byte)(state ^ iState);
+            JalvonoDevice.MA_WriteReg_Restricted(ftHandle, iAdd, state, 1);
             Thread.Sleep(50);
             //回读寄存器，验证是否成功设置
             byte ret = 0;
@@ -652,10 +650,10 @@ namespace EVNOTRO
             iZero = iZero * 360.0 / 4095.0;
             ZeroTextBox.Text = Math.Round(iZero, 3).ToString();
 
-            byte temp = 0;
-            JalvonoDevice.MA_ReadReg(ftHandle, 0x03, ref temp);
+            byte bct = 0;
+            JalvonoDevice.MA_ReadReg(ftHandle, 0x03, ref bct);
             Thread.Sleep(30);
-            BCTTextBox.Text = temp.ToString();
+            BCTTextBox.Text = bct.ToString();
             onOff = true;
         }
 
@@ -766,8 +764,8 @@ namespace EVNOTRO
                 lock (deviceLock) { onOff = false; }
                 //写入0x04、0x05寄存器值。先从输入框读取Zero值，并转化为实际的int数值，然后再写入到寄存器中。
                 double data = 0;
-                bool num = double.TryParse(ZeroTextBox.Text, out data);
-                if (num)
+                bool isNum = double.TryParse(ZeroTextBox.Text, out data);
+                if (isNum)
                 {
                     if (data < 0 || data > 360)
                     {
@@ -783,25 +781,25 @@ namespace EVNOTRO
                     return;
                 }
 
-                int NUM = (int)Math.Round(data / 360.0 * 4095.0, 0);
-                byte temp1 = (byte)((NUM & 0x0FF0) >> 4);
-                JalvonoDevice.MA_WriteReg_Restricted(ftHandle, 0x04, temp1, 1);
+                int correction = (int)Math.Round(data / 360.0 * 4095.0, 0);
+                byte ZeroDegh = (byte)((correction & 0x0FF0) >> 4);
+                JalvonoDevice.MA_WriteReg_Restricted(ftHandle, 0x04, ZeroDegh, 1);
                 Thread.Sleep(50);
                 byte R05 = 0;
                 JalvonoDevice.MA_ReadReg(ftHandle, 0x05, ref R05);
                 Thread.Sleep(30);
-                byte temp2 = (byte)(NUM & 0x000F);
-                temp2 = (byte)(temp2 + (R05 & 0xF0));
-                JalvonoDevice.MA_WriteReg_Restricted(ftHandle, 0x05, temp2, 1);
+                byte ZeroDegl = (byte)(correction & 0x000F);
+                ZeroDegl = (byte)(ZeroDegl + (R05 & 0xF0));
+                JalvonoDevice.MA_WriteReg_Restricted(ftHandle, 0x05, ZeroDegl, 1);
                 Thread.Sleep(50);
                 //回读寄存器并刷新按钮状态
-                JalvonoDevice.MA_ReadReg(ftHandle, 0x04, ref temp1);
+                JalvonoDevice.MA_ReadReg(ftHandle, 0x04, ref ZeroDegh);
                 Thread.Sleep(30);
-                JalvonoDevice.MA_ReadReg(ftHandle, 0x05, ref temp2);
+                JalvonoDevice.MA_ReadReg(ftHandle, 0x05, ref ZeroDegl);
                 Thread.Sleep(30);
 
                 #region 0x04 Address
-                if ((temp1 & 0x01) == 1)
+                if ((ZeroDegh & 0x01) == 1)
                 {
                     R28.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -816,7 +814,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp1 & 0x02) == 2)
+                if ((ZeroDegh & 0x02) == 2)
                 {
                     R27.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -831,7 +829,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp1 & 0x04) == 0x04)
+                if ((ZeroDegh & 0x04) == 0x04)
                 {
                     R26.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -846,7 +844,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp1 & 0x08) == 0x08)
+                if ((ZeroDegh & 0x08) == 0x08)
                 {
                     R25.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -862,7 +860,7 @@ namespace EVNOTRO
                 }
 
 
-                if ((temp1 & 0x10) == 0x10)
+                if ((ZeroDegh & 0x10) == 0x10)
                 {
                     R24.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -879,7 +877,7 @@ namespace EVNOTRO
                 }
 
 
-                if ((temp1 & 0x20) == 0x20)
+                if ((ZeroDegh & 0x20) == 0x20)
                 {
                     R23.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -895,7 +893,7 @@ namespace EVNOTRO
                 }
 
 
-                if ((temp1 & 0x40) == 0x40)
+                if ((ZeroDegh & 0x40) == 0x40)
                 {
                     R22.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -911,7 +909,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp1 & 0x80) == 0x80)
+                if ((ZeroDegh & 0x80) == 0x80)
                 {
                     R21.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -928,7 +926,7 @@ namespace EVNOTRO
                 #endregion
                 ////////////////////////////////////////////////////////////////
                 #region 0x05 Addrsee
-                if ((temp2 & 0x01) == 1)
+                if ((ZeroDegl & 0x01) == 1)
                 {
                     R38.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -943,7 +941,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp2 & 0x02) == 2)
+                if ((ZeroDegl & 0x02) == 2)
                 {
                     R37.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -958,7 +956,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp2 & 0x04) == 0x04)
+                if ((ZeroDegl & 0x04) == 0x04)
                 {
                     R36.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -973,7 +971,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp2 & 0x08) == 0x08)
+                if ((ZeroDegl & 0x08) == 0x08)
                 {
                     R35.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -989,7 +987,7 @@ namespace EVNOTRO
                 }
 
 
-                if ((temp2 & 0x10) == 0x10)
+                if ((ZeroDegl & 0x10) == 0x10)
                 {
                     R34.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -1006,7 +1004,7 @@ namespace EVNOTRO
                 }
 
 
-                if ((temp2 & 0x20) == 0x20)
+                if ((ZeroDegl & 0x20) == 0x20)
                 {
                     R33.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -1022,7 +1020,7 @@ namespace EVNOTRO
                 }
 
 
-                if ((temp2 & 0x40) == 0x40)
+                if ((ZeroDegl & 0x40) == 0x40)
                 {
                     R32.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -1038,7 +1036,7 @@ namespace EVNOTRO
                     }));
                 }
 
-                if ((temp2 & 0x80) == 0x80)
+                if ((ZeroDegl & 0x80) == 0x80)
                 {
                     R31.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -1064,8 +1062,8 @@ namespace EVNOTRO
                 lock (deviceLock) { onOff = false; }
                 //写入0x03寄存器值。先从输入框读取BCT值，并转化为数值实际的int数值，然后再写入到寄存器中。
                 int data = 0;
-                bool num = int.TryParse(BCTTextBox.Text, out data);
-                if (num)
+                bool isNum = int.TryParse(BCTTextBox.Text, out data);
+                if (isNum)
                 {
                     if (data < 0 || data > 255)
                     {
