@@ -32,11 +32,11 @@ namespace EVNOTRO
         /// This buffer must hold at least the 603 bytes requested per read. The parser touches
         /// indices up to 601.
         /// </summary>
-        Byte[] temp = new Byte[606];
+        Byte[] frame = new Byte[606];
         /// <summary>
         /// There is one slot per 3-byte record in a 603-byte frame: (603 - 3) / 3 = 200.
         /// </summary>
-        Int32[] temp2 = new Int32[200];
+        Int32[] samples = new Int32[200];
         Thread MonitorThead;
         public MainPage()
         {
@@ -64,10 +64,10 @@ namespace EVNOTRO
             // returns.
             SensimaDevice.MA_Open(ref ftHandle, _GEN_PARAM, ref _ChannelConfig);
             AngleOut.DataContext = mstate;
-            Byte _Delegate = 0;
+            Byte _R03 = 0;
             Byte _state = 0;
             Byte _gpio = 0;
-            SensimaDevice.MA_ReadReg(ftHandle, 0x03, ref _Delegate);
+            SensimaDevice.MA_ReadReg(ftHandle, 0x03, ref _R03);
             Thread.Sleep(30);
             SensimaDevice.MA_ReadReg(ftHandle, 0x04, ref _state);
             Thread.Sleep(30);
@@ -76,7 +76,7 @@ namespace EVNOTRO
             // The bits of register 0x03 map to lamps in reverse order: bit 0x01 goes to R18 and
             // bit 0x80 goes to R11. So the buttons read left to right from the most significant to
             // the least significant bit.
-            if ((_Delegate & 0x01) == 0x01)
+            if ((_R03 & 0x01) == 0x01)
             {
                 // Loaded already runs on the UI thread, so BeginInvoke only queues this update to
                 // run after the handler returns.
@@ -97,7 +97,7 @@ namespace EVNOTRO
            })
          );
             }
-            if ((_Delegate & 0x02) == 0x02)
+            if ((_R03 & 0x02) == 0x02)
             {
                 R17.Dispatcher.BeginInvoke(
           new Action(delegate()
@@ -117,7 +117,7 @@ namespace EVNOTRO
              })
          );
             }
-            if ((_Delegate & 0x04) == 0x04)
+            if ((_R03 & 0x04) == 0x04)
             {
                 R16.Dispatcher.BeginInvoke(
          new Action(delegate()
@@ -137,7 +137,7 @@ namespace EVNOTRO
              })
          );
             }
-            if ((_Delegate & 0x08) == 0x08)
+            if ((_R03 & 0x08) == 0x08)
             {
                 R15.Dispatcher.BeginInvoke(
          new Action(delegate()
@@ -157,7 +157,7 @@ namespace EVNOTRO
              })
          );
             }
-            if ((_Delegate & 0x10) == 0x10)
+            if ((_R03 & 0x10) == 0x10)
             {
                 R14.Dispatcher.BeginInvoke(
          new Action(delegate()
@@ -177,7 +177,7 @@ namespace EVNOTRO
              })
          );
             }
-            if ((_Delegate & 0x20) == 0x20)
+            if ((_R03 & 0x20) == 0x20)
             {
                 R13.Dispatcher.BeginInvoke(
          new Action(delegate()
@@ -197,7 +197,7 @@ namespace EVNOTRO
              })
          );
             }
-            if ((_Delegate & 0x40) == 0x40)
+            if ((_R03 & 0x40) == 0x40)
             {
                 R12.Dispatcher.BeginInvoke(
          new Action(delegate()
@@ -217,7 +217,7 @@ namespace EVNOTRO
              })
          );
             }
-            if ((_Delegate & 0x80) == 0x80)
+            if ((_R03 & 0x80) == 0x80)
             {
                 R11.Dispatcher.BeginInvoke(
          new Action(delegate()
@@ -618,7 +618,7 @@ namespace EVNOTRO
                         lock (deviceLock)
                         {
                             if (onOff == false) continue;
-                            SensimaDevice.MA_ReadData(ftHandle, temp, 603);
+                            SensimaDevice.MA_ReadData(ftHandle, frame, 603);
                         }
                         int i = 0;
                         // The frame is walked in 3-byte records starting at byte 3, so bytes 0..2
@@ -629,35 +629,35 @@ namespace EVNOTRO
                             // Each sample is the first two bytes of its record, high byte first,
                             // giving a value from 0 to 65535. The third byte of each record is not
                             // used.
-                            temp2[i] = (temp[j] << 8) + temp[j + 1];
+                            samples[i] = (frame[j] << 8) + frame[j + 1];
                             i = i + 1;
                         }
-                        double _temp = 0;
+                        double _avg = 0;
                         for (int ii = 0; ii < 200; ii++)
                         {
-                            _temp += temp2[ii];
+                            _avg += samples[ii];
                         }
-                        _temp = _temp / 200;
-                        double _resolution = 0;
+                        _avg = _avg / 200;
+                        double _std = 0;
                        
                         for (int iii = 0; iii < 200; iii++)
                         {
-                            _resolution += (temp2[iii] - _temp) * (temp2[iii] - _temp);
+                            _std += (samples[iii] - _avg) * (samples[iii] - _avg);
                         }
                         // This is the population standard deviation over the 200 samples, so it is
                         // divided by 200, not 199.
-                        _resolution = Math.Sqrt(_resolution / 200);
+                        _std = Math.Sqrt(_std / 200);
 
                
                         // The mean raw count is mapped from 0..65536 onto 0..360 degrees and
                         // rounded to 0.01. For example, a mean of 16384 gives 90.00 and a mean of
                         // 49152 gives 270.00.
-                        double _angle = Math.Round(_temp / (Math.Pow(2, 16)) * 360, 2);
+                        double _angle = Math.Round(_avg / (Math.Pow(2, 16)) * 360, 2);
                         // The resolution estimate in bits is 16 - log2(6 * sigma), using the
                         // sample spread in raw 16-bit counts. For example, sigma = 1 gives 16 -
                         // 2.585 = 13.4, and sigma = 4 gives 16 - 4.585 = 11.4. A spread of 6 *
                         // sigma under one count, as when all samples are equal, gives the full 16.
-                        double _Resolution = Math.Round(16 - Math.Log(Math.Max(6 * _resolution, 1), 2), 1);
+                        double _resolution = Math.Round(16 - Math.Log(Math.Max(6 * _std, 1), 2), 1);
                         // Freq feeds the gauge through the DataContext set at load. It is assigned
                         // here on the worker thread, not through the dispatcher.
                         mstate.Freq =_angle;
@@ -672,12 +672,12 @@ namespace EVNOTRO
                         resolutionTextBox.Dispatcher.BeginInvoke(
                  new Action(delegate()
                  {
-                     resolutionTextBox.Text = _Resolution.ToString();
+                     resolutionTextBox.Text = _resolution.ToString();
 
                  })
              );
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                        
                     }
@@ -709,7 +709,7 @@ namespace EVNOTRO
                 }
 
             }
-            catch (Exception ew)
+            catch (Exception)
             {
                 textbox.Text = min.ToString();
                
@@ -733,24 +733,24 @@ namespace EVNOTRO
             // This stops the monitor thread's data reads until the end of this method. Every path
             // through it must reach the final onOff = true, or live updates stay frozen.
             lock (deviceLock) { onOff = false; }
-            Byte temp= 0;
-            SensimaDevice.MA_ReadReg(ftHandle,(Byte)iAdd,ref temp);
+            Byte state= 0;
+            SensimaDevice.MA_ReadReg(ftHandle,iAdd,ref state);
             Thread.Sleep(30);
             // XOR flips only the bits set in iState and keeps the rest of the register as it was
             // read. For this to stay correct, the read must come right before the write.
-            temp = (Byte)(temp^iState);
-            SensimaDevice.MA_WriteReg_Restricted(ftHandle, (Byte)iAdd, temp, 1);
+            state = (Byte)(state^iState);
+            SensimaDevice.MA_WriteReg_Restricted(ftHandle, iAdd, state, 1);
             // The pauses of 50 ms after a write and 30 ms after each read match the spacing used
             // by every other register access here.
             Thread.Sleep(50);
-            Byte temp1 = 0;
+            Byte state1 = 0;
             // The register is read back after the write, so the lamp reflects the sensor's state,
             // not the value that was requested.
-            SensimaDevice.MA_ReadReg(ftHandle, (Byte)iAdd, ref temp1);
+            SensimaDevice.MA_ReadReg(ftHandle, iAdd, ref state1);
             Thread.Sleep(30);
             // A lamp is lit only when every bit in iState is set. Callers pass a single bit, so
             // this is a test of that bit.
-            if ((temp1 & iState) == iState)
+            if ((state1 & iState) == iState)
             {
                 button.Dispatcher.BeginInvoke(
            new Action(delegate()
@@ -774,10 +774,10 @@ namespace EVNOTRO
             // 0x03 as the BCT value and the R1x lamps. Toggling a bit in either one changes the
             // other view, so both text boxes are refreshed.
             Byte _Zero = 0;
-            Byte temp3 = 0;
+            Byte _gpio = 0;
             SensimaDevice.MA_ReadReg(ftHandle, 0x04, ref _Zero);
             Thread.Sleep(30);
-            SensimaDevice.MA_ReadReg(ftHandle, 0x05, ref temp3);
+            SensimaDevice.MA_ReadReg(ftHandle, 0x05, ref _gpio);
             Thread.Sleep(30);
             double _iZero = Convert.ToDouble(_Zero);
             _iZero = _iZero * 360 / 256;
@@ -877,13 +877,13 @@ namespace EVNOTRO
             if (e.Key == System.Windows.Input.Key.Return)
             {
                 lock (deviceLock) { onOff = false; }
-                double temp = 0;
-                bool _temp = double.TryParse(ZeroTextBox.Text,out temp);
-                if(_temp)
+                double inputZero = 0;
+                bool isNum = double.TryParse(ZeroTextBox.Text,out inputZero);
+                if(isNum)
                 {
                     // Both 0 and 360 are accepted. 360 is a whole turn, so it writes the same
                     // register value as 0.
-                    if(temp<0 || temp>360)
+                    if(inputZero<0 || inputZero>360)
                     {
                         // Every early return restores onOff first, or the monitor thread would
                         // stay paused.
@@ -903,26 +903,26 @@ namespace EVNOTRO
                 // 360/256, so it lands on one of 256 steps. For example, 90 gives 90 / 1.40625 =
                 // 64 steps, so 64 * 1.40625 = 90.0. An input of 1.0 gives 0.711, which rounds to 1
                 // step, so 1.40625.
-                double doubleTemp = (Math.Round((temp / 1.40625), 0)) * 1.40625;  //Zero is calculated by this formulas
+                double snappedZero = (Math.Round((inputZero / 1.40625), 0)) * 1.40625;  //Zero is calculated by this formulas
                // The snapped angle is scaled onto 4096 counts a turn, so each step is 16 counts.
                // For example, 90 gives 90/360*4096 = 1024, 45 gives 512 and 358.59375 gives 4080.
-               int newZero = (int)Math.Round(doubleTemp/360*4096);
+               int newZero = (int)Math.Round(snappedZero/360*4096);
                 // Only bits 4..11 of the 12-bit value go into the 8-bit register, and the low
                 // nibble is dropped. For example, 1024 (0x400) becomes 64, 512 becomes 32 and 4080
                 // (0xFF0) becomes 255. 360 gives 4096, whose bits 4..11 are 0, the same as 0.
-                Byte zeroTemp = (Byte)(((newZero & 0xff0) >> 4) & (0x00ff));
-                SensimaDevice.MA_WriteReg_Restricted(ftHandle, 0x04, zeroTemp, 1);
+                Byte _Zero = (Byte)(((newZero & 0xff0) >> 4) & (0x00ff));
+                SensimaDevice.MA_WriteReg_Restricted(ftHandle, 0x04, _Zero, 1);
                 Thread.Sleep(50);
-                Byte temp2 = 0;
-                // The read-back value overwrites zeroTemp. From here on, the lamps and the text
+                Byte _gpio = 0;
+                // The read-back value overwrites _Zero. From here on, the lamps and the text
                 // box show what the sensor actually holds, not what was computed above.
-                SensimaDevice.MA_ReadReg(ftHandle, 0x04, ref zeroTemp);
+                SensimaDevice.MA_ReadReg(ftHandle, 0x04, ref _Zero);
                 Thread.Sleep(30);
-                SensimaDevice.MA_ReadReg(ftHandle, 0x05, ref temp2);
+                SensimaDevice.MA_ReadReg(ftHandle, 0x05, ref _gpio);
                 Thread.Sleep(30);
                 // The lamps for register 0x04 are redrawn from the value the sensor returned, not
                 // from the computed byte.
-                if ((zeroTemp & 0x01) == 0x01)
+                if ((_Zero & 0x01) == 0x01)
                 {
                     R28.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -942,7 +942,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x02) == 0x02)
+                if ((_Zero & 0x02) == 0x02)
                 {
                     R27.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -962,7 +962,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x04) == 0x04)
+                if ((_Zero & 0x04) == 0x04)
                 {
                     R26.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -982,7 +982,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x08) == 0x08)
+                if ((_Zero & 0x08) == 0x08)
                 {
                     R25.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1002,7 +1002,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x10) == 0x10)
+                if ((_Zero & 0x10) == 0x10)
                 {
                     R24.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1022,7 +1022,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x20) == 0x20)
+                if ((_Zero & 0x20) == 0x20)
                 {
                     R23.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1042,7 +1042,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x40) == 0x40)
+                if ((_Zero & 0x40) == 0x40)
                 {
                     R22.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1062,7 +1062,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((zeroTemp & 0x80) == 0x80)
+                if ((_Zero & 0x80) == 0x80)
                 {
                     R21.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1083,7 +1083,7 @@ namespace EVNOTRO
                 );
                 }
                 // The R3x lamps are redrawn from a fresh read of register 0x05.
-                if ((temp2 & 0x01) == 0x01)
+                if ((_gpio & 0x01) == 0x01)
                 {
                     R38.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1103,7 +1103,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x02) == 0x02)
+                if ((_gpio & 0x02) == 0x02)
                 {
                     R37.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1123,7 +1123,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x04) == 0x04)
+                if ((_gpio & 0x04) == 0x04)
                 {
                     R36.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1143,7 +1143,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x08) == 0x08)
+                if ((_gpio & 0x08) == 0x08)
                 {
                     R35.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1163,7 +1163,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x10) == 0x10)
+                if ((_gpio & 0x10) == 0x10)
                 {
                     R34.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1183,7 +1183,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x20) == 0x20)
+                if ((_gpio & 0x20) == 0x20)
                 {
                     R33.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1203,7 +1203,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x40) == 0x40)
+                if ((_gpio & 0x40) == 0x40)
                 {
                     R32.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1223,7 +1223,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((temp2 & 0x80) == 0x80)
+                if ((_gpio & 0x80) == 0x80)
                 {
                     R31.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1246,7 +1246,7 @@ namespace EVNOTRO
                 // The read-back byte is shown in the same steps of 360/256. For example, a
                 // register value of 64 shows as 90 and 255 shows as 358.594. This is the same
                 // scaling used at load and in changeState.
-                double _iZero= Convert.ToDouble(zeroTemp);
+                double _iZero= Convert.ToDouble(_Zero);
                 _iZero = _iZero * 360 / 256;
                 ZeroTextBox.Dispatcher.BeginInvoke(
            new Action(delegate()
@@ -1264,13 +1264,13 @@ namespace EVNOTRO
             if (e.Key == System.Windows.Input.Key.Return)
             {
                 lock (deviceLock) { onOff = false; }
-                int temp = 0;
-                bool _temp = int.TryParse(BCTTextBox.Text,out temp);
-                if (_temp)
+                int inputBCT = 0;
+                bool isNum = int.TryParse(BCTTextBox.Text,out inputBCT);
+                if (isNum)
                 {
                     // Limiting the value to 0..255 inclusive keeps Convert.ToByte below from
                     // overflowing.
-                    if (temp < 0 || temp > 255)
+                    if (inputBCT < 0 || inputBCT > 255)
                     {
                         EVNOTRO.MsgBox.Show("The input range is not correct", "Attention");
                         onOff = true;
@@ -1285,14 +1285,14 @@ namespace EVNOTRO
                 }
                 // The whole BCT byte is written to register 0x03, which replaces every bit the R1x
                 // lamps show.
-                SensimaDevice.MA_WriteReg_Restricted(ftHandle, 0x03, Convert.ToByte(temp), 1);
+                SensimaDevice.MA_WriteReg_Restricted(ftHandle, 0x03, Convert.ToByte(inputBCT), 1);
                 Thread.Sleep(50);
-                Byte _temp1 = 0;
-                SensimaDevice.MA_ReadReg(ftHandle, 0x03, ref _temp1);
+                Byte _BCT = 0;
+                SensimaDevice.MA_ReadReg(ftHandle, 0x03, ref _BCT);
                 Thread.Sleep(30);
                 // The R1x lamps are redrawn from the read-back value, so a bit the sensor did not
                 // accept shows as gray.
-                if ((_temp1 & 0x01) == 0x01)
+                if ((_BCT & 0x01) == 0x01)
                 {
                     R18.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1312,7 +1312,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x02) == 0x02)
+                if ((_BCT & 0x02) == 0x02)
                 {
                     R17.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1332,7 +1332,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x04) == 0x04)
+                if ((_BCT & 0x04) == 0x04)
                 {
                     R16.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1352,7 +1352,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x08) == 0x08)
+                if ((_BCT & 0x08) == 0x08)
                 {
                     R15.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1372,7 +1372,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x10) == 0x10)
+                if ((_BCT & 0x10) == 0x10)
                 {
                     R14.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1392,7 +1392,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x20) == 0x20)
+                if ((_BCT & 0x20) == 0x20)
                 {
                     R13.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1412,7 +1412,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x40) == 0x40)
+                if ((_BCT & 0x40) == 0x40)
                 {
                     R12.Dispatcher.BeginInvoke(
             new Action(delegate()
@@ -1432,7 +1432,7 @@ namespace EVNOTRO
                     })
                 );
                 }
-                if ((_temp1 & 0x80) == 0x80)
+                if ((_BCT & 0x80) == 0x80)
                 {
                     R11.Dispatcher.BeginInvoke(
             new Action(delegate()
