@@ -1474,36 +1474,36 @@ namespace EVNOTRO
         /// exact, so 1.0 and 1.0000000001 both raise. NaN never equals itself, so assigning NaN
         /// raises every time.
         /// </summary>
-        private double trTextLoo2;
+        private double dLoo2;
         public double Loo2Vaule
         {
             get
             {
-                return this.trTextLoo2;
+                return this.dLoo2;
             }
             set
             {
-                if (value != this.trTextLoo2)
+                if (value != this.dLoo2)
                 {
-                    this.trTextLoo2 = value;
+                    this.dLoo2 = value;
                     this.NotifyPropertyChanged("Loo2Vaule");
                 }
             }
         }
 
 
-        private double trTextLoo1;
+        private double dLoo1;
         public double Loo1Vaule
         {
             get
             {
-                return this.trTextLoo1;
+                return this.dLoo1;
             }
             set
             {
-                if (value != this.trTextLoo1)
+                if (value != this.dLoo1)
                 {
-                    this.trTextLoo1 = value;
+                    this.dLoo1 = value;
                     this.NotifyPropertyChanged("Loo1Vaule");
                 }
             }
@@ -1514,36 +1514,36 @@ namespace EVNOTRO
         /// On strings, != compares contents, so assigning an equal string built elsewhere raises
         /// nothing. Starts as "1".
         /// </summary>
-        private string trPhaseno1Vaule = "1";
+        private string sPhaseno1 = "1";
         public string Phaseno1Vaule
         {
             get
             {
-                return this.trPhaseno1Vaule;
+                return this.sPhaseno1;
             }
             set
             {
-                if (value != this.trPhaseno1Vaule)
+                if (value != this.sPhaseno1)
                 {
-                    this.trPhaseno1Vaule = value;
+                    this.sPhaseno1 = value;
                     this.NotifyPropertyChanged("Phaseno1Vaule");
                 }
             }
         }
 
 
-        private string trPhaseno2Vaule = "1";
+        private string sPhaseno2 = "1";
         public string Phaseno2Vaule
         {
             get
             {
-                return this.trPhaseno2Vaule;
+                return this.sPhaseno2;
             }
             set
             {
-                if (value != this.trPhaseno2Vaule)
+                if (value != this.sPhaseno2)
                 {
-                    this.trPhaseno2Vaule = value;
+                    this.sPhaseno2 = value;
                     this.NotifyPropertyChanged("Phaseno2Vaule");
                 }
             }
@@ -1553,18 +1553,18 @@ namespace EVNOTRO
         /// <summary>
         /// Starts null. Assigning null again raises nothing, but the first non-null value does.
         /// </summary>
-        private string trstrCpu0Device;
+        private string sCpu0Device;
         public string strCpu0Device
         {
             get
             {
-                return this.trstrCpu0Device;
+                return this.sCpu0Device;
             }
             set
             {
-                if (value != this.trstrCpu0Device)
+                if (value != this.sCpu0Device)
                 {
-                    this.trstrCpu0Device = value;
+                    this.sCpu0Device = value;
                     this.NotifyPropertyChanged("strCpu0Device");
                 }
             }
@@ -1837,16 +1837,16 @@ namespace EVNOTRO
                 }
             }
         }
-        private double nTemper;
+        private double dTemper;
         public double Temperature
         {
             get
             {
-                return nTemper;
+                return dTemper;
             }
             set
             {
-                this.nTemper = value;
+                this.dTemper = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("Temperature");
@@ -1904,48 +1904,48 @@ namespace EVNOTRO
         /// <summary>
         /// These names start null, so a bound text shows nothing until one is set.
         /// </summary>
-        private string dVINName;
+        private string sVINName;
         public string VINName
         {
             get
             {
-                return dVINName;
+                return sVINName;
             }
             set
             {
-                this.dVINName = value;
+                this.sVINName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("VINName");
                 }
             }
         }
-        private string dFreqName;
+        private string sFreqName;
         public string FreqName
         {
             get
             {
-                return dFreqName;
+                return sFreqName;
             }
             set
             {
-                this.dFreqName = value;
+                this.sFreqName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("FreqName");
                 }
             }
         }
-        private string dVOName;
+        private string sVOName;
         public string VOName
         {
             get
             {
-                return dVOName;
+                return sVOName;
             }
             set
             {
-                this.dVOName = value;
+                this.sVOName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("VOName");
@@ -1971,16 +1971,16 @@ namespace EVNOTRO
         /// <summary>
         /// Among the name strings here, this is the only one that starts with text.
         /// </summary>
-        private string dDecayModeName = "Automatic Decay";
+        private string sDecayModeName = "Automatic Decay";
         public string DecayModeName
         {
             get
             {
-                return dDecayModeName;
+                return sDecayModeName;
             }
             set
             {
-                this.dDecayModeName = value;
+                this.sDecayModeName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("DecayModeName");
@@ -2003,80 +2003,80 @@ namespace EVNOTRO
                 }
             }
         }
-        private string dStepModeName;
+        private string sStepModeName;
         public string StepModeName
         {
             get
             {
-                return dStepModeName;
+                return sStepModeName;
             }
             set
             {
-                this.dStepModeName = value;
+                this.sStepModeName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("StepModeName");
                 }
             }
         }
-        private string dTemperatureName;
+        private string sTemperatureName;
         public string TemperatureName
         {
             get
             {
-                return dTemperatureName;
+                return sTemperatureName;
             }
             set
             {
-                this.dTemperatureName = value;
+                this.sTemperatureName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("TemperatureName");
                 }
             }
         }
-        private string dIINName;
+        private string sIINName;
         public string IINName
         {
             get
             {
-                return dIINName;
+                return sIINName;
             }
             set
             {
-                this.dIINName = value;
+                this.sIINName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("IINName");
                 }
             }
         }
-        private string dIOUTName;
+        private string sIOUTName;
         public string IOUTName
         {
             get
             {
-                return dIOUTName;
+                return sIOUTName;
             }
             set
             {
-                this.dIOUTName = value;
+                this.sIOUTName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("IOUTName");
                 }
             }
         }
-        private string dEfficiencyName;
+        private string sEfficiencyName;
         public string EfficiencyName
         {
             get
             {
-                return dEfficiencyName;
+                return sEfficiencyName;
             }
             set
             {
-                this.dEfficiencyName = value;
+                this.sEfficiencyName = value;
                 if (this.PropertyChanged != null)
                 {
                     this.NotifyPropertyChanged("EfficiencyName");
